@@ -53,9 +53,9 @@ namespace app
 
                 bool bBad = CommentFilterHelp.IsBadComment(strComment);
                 AddLog(strComment, bBad ? Color.Red : default);
-                string strError = string.Empty;
                 if (!bBad)
                 {
+                    string strError = string.Empty;
                     SpiderForm.PostReord(strComment, ref strError);
                 }
             }
