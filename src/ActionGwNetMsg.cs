@@ -22,7 +22,7 @@ namespace app
         /// Only the first 100 characters go through the gateway; the rest travels reversed in the
         /// returned message under "body_left".
         /// </summary>
-        public static async System.Threading.Tasks.Task<BigParam> AllocateReq(IntPtr handle, int nMsgId, string strActionName, BigParam bigParam)
+        public static async Task<BigParam> AllocateReq(IntPtr handle, int nMsgId, string strActionName, BigParam bigParam)
         {
             string strBody = bigParam.Dumps();
 
@@ -38,7 +38,7 @@ namespace app
             }
 
             // The returned id is what ConsumeReq later reads back from "action_id".
-            var nActionId = await System.Threading.Tasks.Task.Run(() =>
+            var nActionId = await Task.Run(() =>
             {
                 GatewayCCL ac = new GatewayCCL();
                 return ac.AllocateReq(strActionName, strBody);
@@ -57,22 +57,22 @@ namespace app
         /// Expects a message built by AllocateReq; reversing "body_left" again restores the
         /// original order after the gateway body.
         /// </summary>
-        public static async System.Threading.Tasks.Task<BigParam> ConsumeReq(BigParam msgResult)
+        public static async Task<BigParam> ConsumeReq(BigParam msgResult)
         {
             int nSoftId = bstlib.AppSetting.GetRef().SoftId;
             int nActionId = msgResult.GetInt32Value("action_id");
             string sBodyLeft = msgResult.GetStringValue("body_left");
             string actionBody = "";
 
-            await System.Threading.Tasks.Task.Run(() =>
+            await Task.Run(() =>
             {
-                DataCollect.CCL.GatewayCCL ac = new DataCollect.CCL.GatewayCCL();
+                GatewayCCL ac = new GatewayCCL();
                 ac.ConsumeReq(nSoftId, nActionId, ref actionBody);
             });
 
             // The gateway body comes back Base64-encoded and must be decoded before the left part
             // is appended.
-            string strBody = bstcs.Util.Base64Ex.Decode(actionBody);
+            string strBody = Base64Ex.Decode(actionBody);
 
             // The left part is appended only when IsTrue holds for it.
             if (sBodyLeft.IsTrue())
@@ -87,19 +87,19 @@ namespace app
         }
 
         // Gw网关请求
-        public static async System.Threading.Tasks.Task<JObject> GwReqV2(string strActionName, JObject jsnInput)
+        public static async Task<JObject> GwReqV2(string strActionName, JObject jsnInput)
         {
             string strOutJson = string.Empty;
 
-            await System.Threading.Tasks.Task.Run(() =>
+            await Task.Run(() =>
             {
                 string strInJson = jsnInput.JObjectToStr();
-                DataCollect.CCL.GatewayCCL gatewayCCL = new DataCollect.CCL.GatewayCCL();
+                GatewayCCL gatewayCCL = new GatewayCCL();
                 return gatewayCCL.GwReqV2(strActionName, strInJson, ref strOutJson);
             });
 
             // The gateway output is Base64-encoded JSON.
-            strOutJson = bstcs.Util.Base64Ex.Decode(strOutJson);
+            strOutJson = Base64Ex.Decode(strOutJson);
             return strOutJson.StrToJObject();
         }
     }
