@@ -46,9 +46,9 @@ namespace app
 
             BigParam asyncMsg = new BigParam();
             asyncMsg["opcode"] = strActionName;
-            asyncMsg["action_id"] = nActionId;
+            asyncMsg[GwNameSpace.Name_action_id] = nActionId;
 
-            asyncMsg["body_left"] = strBodyLeft;
+            asyncMsg[GwNameSpace.Name_body_left] = strBodyLeft;
 
             return asyncMsg;
         }
@@ -60,8 +60,8 @@ namespace app
         public static async Task<BigParam> ConsumeReq(BigParam msgResult)
         {
             int nSoftId = bstlib.AppSetting.GetRef().SoftId;
-            int nActionId = msgResult.GetInt32Value("action_id");
-            string sBodyLeft = msgResult.GetStringValue("body_left");
+            int nActionId = msgResult.GetInt32Value(GwNameSpace.Name_action_id);
+            string sBodyLeft = msgResult.GetStringValue(GwNameSpace.Name_body_left);
             string actionBody = "";
 
             await Task.Run(() =>
