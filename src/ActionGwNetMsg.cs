@@ -40,8 +40,8 @@ namespace app
             // The returned id is what ConsumeReq later reads back from "action_id".
             var nActionId = await Task.Run(() =>
             {
-                GatewayCCL ac = new GatewayCCL();
-                return ac.AllocateReq(strActionName, strBody);
+                GatewayCCL gatewayCCL = new GatewayCCL();
+                return gatewayCCL.AllocateReq(strActionName, strBody);
             });
 
             BigParam asyncMsg = new BigParam();
@@ -66,8 +66,8 @@ namespace app
 
             await Task.Run(() =>
             {
-                GatewayCCL ac = new GatewayCCL();
-                ac.ConsumeReq(nSoftId, nActionId, ref actionBody);
+                GatewayCCL gatewayCCL = new GatewayCCL();
+                gatewayCCL.ConsumeReq(nSoftId, nActionId, ref actionBody);
             });
 
             // The gateway body comes back Base64-encoded and must be decoded before the left part
