@@ -6,7 +6,7 @@ namespace app
     {
         /// <summary>
         /// Flags a comment as negative if any keyword appears as a substring; matching is
-        /// case-sensitive and ordinal-free.
+        /// case-sensitive and ordinal.
         /// </summary>
         public static bool IsBadComment(string strComment)
         {

@@ -10,7 +10,7 @@ namespace app
     public interface ISpiderForm
     {
         /// <summary>
-        /// Interface the collector uses to reach the window.
+        /// Returns the browser engine control of the window.
         /// </summary>
         EngineControl GetEngineControl();
 
